@@ -271,8 +271,8 @@ namespace GLSharp_template
             cam.zFar = 700.0;
             cam.zNear = 0.1;
 
-            // Tilts the camera so that an Elevation of 0 looks straight down at the board and 90
-            // looks from the side.
+            // Tilts the camera so that an Elevation of 90 looks straight down at the board, 0
+            // looks from the side and -90 from below.
             cam.RotateV(90.0f - Elevation);
             cam.SetAspect(RenderingControl.ClientSize);
             cam.ApplyProjection();
@@ -287,7 +287,7 @@ namespace GLSharp_template
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
 
             // モデルビュー行列を初期化。
-            GL.MatrixMode(MatrixMode.ModelView);
+            GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadIdentity();
 
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 using GLSharp;
+using Boolean = System.Boolean;
 
 namespace GLSharp_template
 {

@@ -176,7 +176,6 @@ namespace GLSharp
 			{
 				RenderingScene = null;
 				if (Context != null) Context.Dispose();
-				Context = null;
 			}
 			base.Dispose(disposing);
 		}

@@ -30,22 +30,30 @@ namespace GLSharp_template.Tests
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Temp);
 		}
 
+		[ThreadStatic] static List<string> boxes;
+
+		/// <summary>Runs the test; a message box it does not wait for with AnswerBoxes is closed and fails it.</summary>
 		public static void Run(Action body)
 		{
 			Exception error = null;
 			var thread = new Thread(() =>
 			{
+				var stray = boxes = new List<string>();
+				var timer = new System.Windows.Forms.Timer { Interval = 50 };
+				timer.Tick += AnswerBox;
+				timer.Start();
 				try { body(); }
-				catch (Exception e) { error = e; }
+				catch (Exception e) { error = e is TargetInvocationException ? e.InnerException : e; }
 				finally
 				{
+					timer.Dispose();
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
 				}
+				if (stray.Count > 0) error = new Xunit.Sdk.XunitException("unexpected message box: " + string.Join(", ", stray), error);
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
-			Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "test thread timed out");
-			if (error is TargetInvocationException) error = error.InnerException;
+			Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "test thread timed out");
 			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
 		}
 
@@ -112,20 +120,20 @@ namespace GLSharp_template.Tests
 		/// <summary>Answers each message box shown while the action runs; returns the boxes' texts.</summary>
 		public static List<string> AnswerBoxes(Action action)
 		{
-			var texts = new List<string>();
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-				{
-					texts.Add((string)Get(box, "msgbox_text"));
-					box.Close();
-				}
-			};
-			timer.Start();
+			var outer = boxes;
+			var mine = boxes = new List<string>();
 			try { action(); }
-			finally { timer.Dispose(); }
-			return texts;
+			finally { boxes = outer; }
+			return mine;
+		}
+
+		static void AnswerBox(object sender, EventArgs e)
+		{
+			foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+			{
+				boxes.Add((string)Get(box, "msgbox_text"));
+				box.Close();
+			}
 		}
 
 		/// <summary>The pieces on the board as "xy+Kind" (sente) or "xy-Kind" (gote), by square.</summary>

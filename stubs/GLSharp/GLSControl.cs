@@ -130,10 +130,10 @@ namespace GLSharp
 				scene = null;
 				if (value == null) return;
 				if (Context == null) CreateHandle();
+				scene = value;
 				value.RenderingControl = this;
 				value.Context = Context;
 				value.OnSetToRenderingControl(EventArgs.Empty);
-				scene = value;
 			}
 		}
 

@@ -58,9 +58,6 @@ namespace GLSharp.Library.Common
 	{
 		public GLException(ErrorCode errorCode) : base("OpenGL error: " + errorCode)
 		{
-			ErrorCode = errorCode;
 		}
-
-		public ErrorCode ErrorCode { get; }
 	}
 }

@@ -20,7 +20,7 @@ namespace GLSharp_template.Tests
 	/// </summary>
 	static class Ui
 	{
-		public static readonly string Temp = Path.Combine(Path.GetTempPath(), "kifusaver-tests-" + Guid.NewGuid().ToString("N"));
+		public static readonly string Temp = Path.Combine(Path.GetTempPath(), "GLSharp_template-tests-" + Guid.NewGuid().ToString("N"));
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
 		static Ui()

@@ -411,6 +411,7 @@ namespace GLSharp_template
                     {
                         MessageBox.Show("kifファイルの整合性が取れません", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Application.Exit();
+                        return true;
                     }
                     //そもそも持ち駒に無かったら棋譜の不備
                     if (mv.sente)
@@ -419,6 +420,7 @@ namespace GLSharp_template
                         {
                             MessageBox.Show("kifファイルの整合性が取れません", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             Application.Exit();
+                            return true;
                         }
                         SenteMoti[mv.kind]--;
                     }
@@ -428,6 +430,7 @@ namespace GLSharp_template
                         {
                             MessageBox.Show("kifファイルの整合性が取れません", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             Application.Exit();
+                            return true;
                         }
                         GoteMoti[mv.kind]--;
                     }

@@ -80,11 +80,18 @@ namespace GLSharp_template
 				reader.XmlResolver = null;
 				
 				// 型宣言した型と、引数で渡した型が不整合の時falseを返す			
-				if( serializer.CanDeserialize(reader) ){
-					Op = (Settings)serializer.Deserialize(reader);
-				}else{		// 不整合だったとき、ファイルを再作成する
-					// Closes the reader first so SaveOptions can open the same path for writing,
-					// then rewrites the file with Op's defaults.
+				try{
+					if( serializer.CanDeserialize(reader) ){
+						Op = (Settings)serializer.Deserialize(reader);
+					}else{		// 不整合だったとき、ファイルを再作成する
+						// Closes the reader first so SaveOptions can open the same path for writing,
+						// then rewrites the file with Op's defaults.
+						reader.Close();
+						sr.Close();
+						Op.SaveOptions();
+					}
+				}catch(Exception ex) when (ex is XmlException || ex is InvalidOperationException){
+					// A file that is cut short or not well-formed XML is rewritten the same way.
 					reader.Close();
 					sr.Close();
 					Op.SaveOptions();

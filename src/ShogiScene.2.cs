@@ -187,7 +187,6 @@ namespace GLSharp_template
             Context.MakeCurrent();
 
             renderingParams = new EmptyRenderingParams();
-            cam = new Camera(0.0f, 0.0f, Zoom, 0.0f, 0.0f, 0.0f, 0.0f, 1.0f, 0.0f);
 
             // ライトの初期化。
             light0 = new Light(LightName.Light0, LightType.Point, 0f, -0f, 30f, 0f, 0f, -0.1f);
@@ -265,6 +264,8 @@ namespace GLSharp_template
                 RenderingControl.ClientRectangle.Width,
                 RenderingControl.ClientRectangle.Height);
 
+            // A new camera each time, so that a resize does not tilt it again.
+            cam = new Camera(0.0f, 0.0f, Zoom, 0.0f, 0.0f, 0.0f, 0.0f, 1.0f, 0.0f);
             cam.ProjectionMode = ProjectionMode.Symmetric;
             cam.fovy = 60.0;
             cam.aspect = (double)RenderingControl.ClientRectangle.Width / (double)RenderingControl.ClientRectangle.Height;
@@ -735,12 +736,13 @@ namespace GLSharp_template
                     {
                         ErrorF = true;
                     }
-                    // After the error box, Application.Exit does not stop this loop, so reading
-                    // goes on to the end of the file.
+                    // Application.Exit does not stop this loop, so reading stops here after the
+                    // error box.
                     if (ErrorF)
                     {
                         MessageBox.Show("正常なkifファイルではありません", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Application.Exit();
+                        break;
                     }
                     else
                     {

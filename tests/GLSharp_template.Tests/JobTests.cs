@@ -127,6 +127,11 @@ namespace GLSharp_template.Tests
 				Ui.Frame(scene);
 				double after = scene.FrameController.CurrentFrameTime;
 				Assert.InRange((double)Ui.Get(scene, "angle"), 30 + before * 20 / 1000, 30 + after * 20 / 1000);
+
+				// A resize keeps the view's tilt.
+				float[] eye = ((GLSharp.Library.Camera)Ui.Get(scene, "cam")).position;
+				scene.RenderingControl.Parent.Size = new Size(200, 150);
+				Assert.Equal(eye, ((GLSharp.Library.Camera)Ui.Get(scene, "cam")).position);
 			});
 			Ui.Run(() =>
 			{

@@ -51,7 +51,7 @@ namespace GLSharp_template
             // 2.00 times.
             CF_HScr_Zoom.Value = st.S_zoom;
             // For example, a stored 150 is shown as "1.50".
-            CF_Tbx_Zoom.Text = string.Format("{0:f2}", (double)(st.S_zoom / (double)100));
+            CF_Tbx_Zoom.Text = string.Format("{0:f2}", st.S_zoom / (double)100);
 
             //初期角度・回転角度
             CF_HScr_InitAngle.Value = st.S_iangle;
@@ -177,9 +177,7 @@ namespace GLSharp_template
         //拡大縮小のスクロールバー
         private void CF_HScr_Zoom_Scroll(object sender, ScrollEventArgs e)
         {
-            double ratio = CF_HScr_Zoom.Value / (double)100;
-            string text = string.Format("{0:f2}", ratio);
-            CF_Tbx_Zoom.Text = text;
+            CF_Tbx_Zoom.Text = string.Format("{0:f2}", CF_HScr_Zoom.Value / (double)100);
         }
 
         //初期角度のスクロールバー

@@ -268,7 +268,7 @@ namespace GLSharp_template
             cam = new Camera(0.0f, 0.0f, Zoom, 0.0f, 0.0f, 0.0f, 0.0f, 1.0f, 0.0f);
             cam.ProjectionMode = ProjectionMode.Symmetric;
             cam.fovy = 60.0;
-            cam.aspect = (double)RenderingControl.ClientRectangle.Width / (double)RenderingControl.ClientRectangle.Height;
+            cam.aspect = (double)RenderingControl.ClientRectangle.Width / RenderingControl.ClientRectangle.Height;
             cam.zFar = 700.0;
             cam.zNear = 0.1;
 
@@ -361,7 +361,7 @@ namespace GLSharp_template
                     {
                         rotateflag = false;
                     }
-                    angle = (double)((double)iangle / 10.0);
+                    angle = iangle / 10.0;
                 }
             }
             else
@@ -426,7 +426,7 @@ namespace GLSharp_template
                         // Searches subfolders too and accepts only files ending in .kif.
                         ArrayFileNames = System.IO.Directory.GetFiles(@FolderPath, "*.kif", System.IO.SearchOption.AllDirectories);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         // When ForthReadKif is set, a folder that cannot be read falls back to the
                         // built-in game instead of quitting.
@@ -566,7 +566,7 @@ namespace GLSharp_template
                 // Encoding.Default reads the file in the system ANSI code page.
                 sr = new System.IO.StreamReader(Path, Encoding.Default);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 if (!ForthReadKif)
                 {

@@ -95,7 +95,7 @@ namespace GLSharp.Library
 		/// <summary>Enables the light and sets its position, spot direction and colours.</summary>
 		public void ON()
 		{
-			GL.Enable((EnableCap)(int)name);
+			GL.Enable((EnableCap)name);
 			GL.Light(name, LightParameter.Position, pos);
 			GL.Light(name, LightParameter.SpotDirection, direction);
 			GL.Light(name, LightParameter.Ambient, Ambient);

@@ -173,21 +173,21 @@
             public void Koma(double xp, double yp, double zp, double hi, double yangle, double XYScale, double ZScale, KomaKind kind, bool sente)
             {
                 double Px, Py, Qx, Qy, Rx, Ry, Sx, Sy, Tx, Ty;
-                double KomaWid = GridSize / 2.0 * 0.6;
-                double KomaHi = GridSize / 2.0 * 0.7;
-                double IconWid = GridSize / 2.0 * 0.6;
-                double IconHi = GridSize / 2.0 * 0.9;
+                double ShoulderX = GridSize / 2.0 * 0.6;
+                double BaseX = GridSize / 2.0 * 0.7;
+                double ShoulderY = GridSize / 2.0 * 0.6;
+                double BaseY = GridSize / 2.0 * 0.9;
 
                 Px = 0;
                 Py = GridSize / 2.0 * 0.9;
-                Qx = -KomaWid;
-                Qy = IconWid;
-                Rx = -KomaHi;
-                Ry = -IconHi;
-                Sx = KomaHi;
-                Sy = -IconHi;
-                Tx = KomaWid;
-                Ty = IconWid;
+                Qx = -ShoulderX;
+                Qy = ShoulderY;
+                Rx = -BaseX;
+                Ry = -BaseY;
+                Sx = BaseX;
+                Sy = -BaseY;
+                Tx = ShoulderX;
+                Ty = ShoulderY;
                 GLSharp.Texture TexA;
                 GLSharp.Texture TexB;
 
@@ -265,15 +265,15 @@
                 GL.PushMatrix();
 
                 //マテリアルの定義
-                float[] mts = new float[] { 0.5F, 0.3F, 0.1F, 1.0F };
-                float[] mts2 = new float[] { 0.5F, 0.3F, 0.1F, 1.0F };
-                float[] mts3 = new float[] { 0.3F, 0.3F, 0.3F, 1.0F };
-                float a = 0.1F;
+                float[] ambient = new float[] { 0.5F, 0.3F, 0.1F, 1.0F };
+                float[] diffuse = new float[] { 0.5F, 0.3F, 0.1F, 1.0F };
+                float[] specular = new float[] { 0.3F, 0.3F, 0.3F, 1.0F };
+                float shininess = 0.1F;
                 // FrontAndBack gives both faces of every polygon the same wood-like material.
-                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Ambient, mts);
-                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Diffuse, mts2);
-                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Specular, mts3);
-                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Shininess, a);
+                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Ambient, ambient);
+                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Diffuse, diffuse);
+                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Specular, specular);
+                GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Shininess, shininess);
                 GL.Enable(EnableCap.Texture2D);
                 TexA.Bind();
                 // These parameters apply only to the texture bound at this moment, which is TexA.

@@ -586,7 +586,7 @@ namespace GLSharp_template
             int cnt = 0;
             while (InString != null)
             {
-                string[] kanji = new string[] { "１", "２", "３", "４", "５", "６", "７", "８", "９" };
+                string[] FullWidthNum = new string[] { "１", "２", "３", "４", "５", "６", "７", "８", "９" };
                 string[] kansuji = new string[] { "一", "二", "三", "四", "五", "六", "七", "八", "九" };
                 string[] ArabNum = new string[] { "1", "2", "3", "4", "5", "6", "7", "8", "9" };
 
@@ -624,7 +624,7 @@ namespace GLSharp_template
                 // move reads, for example, "76 FUU(77)".
                 for (int i = 0; i < 9; i++)
                 {
-                    StrTemp = StrTemp.Replace(kanji[i], ArabNum[i]);
+                    StrTemp = StrTemp.Replace(FullWidthNum[i], ArabNum[i]);
                     StrTemp = StrTemp.Replace(kansuji[i], ArabNum[i]);
                 }
 

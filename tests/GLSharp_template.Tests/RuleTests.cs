@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GLSharp_template.Tests
 {
-	/// <summary>The rules the jobs rest on: reading records, applying moves, keeping settings.</summary>
+	/// <summary>The rules the screensaver rests on: reading records, applying moves, keeping settings.</summary>
 	public class RuleTests
 	{
 		static string Moves(ShogiScene scene)

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace GLSharp_template.Tests
 {
-	/// <summary>One test for each job of the screensaver, through Form1 and its scene.</summary>
-	public class JobTests
+	/// <summary>What the screensaver does, once each, through Form1 and its scene.</summary>
+	public class ScreensaverTests
 	{
 		const string Opening = "11-Kyo 13-Fu 17+Fu 19+Kyo 21-Kei 22-Kaku 23-Fu 27+Fu 28+Hisha 29+Kei 31-Gin 33-Fu 37+Fu 39+Gin"
 			+ " 41-Kin 43-Fu 47+Fu 49+Kin 51-Gyoku 53-Fu 57+Fu 59+Ou 61-Kin 63-Fu 67+Fu 69+Kin 71-Gin 73-Fu 77+Fu 79+Gin"

@@ -438,7 +438,8 @@ namespace GLSharp_template
                     // used for a piece that appears from hand.
                     target = new Koma(SLib, mv.finalx, mv.finaly, mv.kind, mv.sente, true,this);
                     // The piece is stored on the board at once so that Show draws it while it
-                    // fades in. Line 467 stores the same object again when the animation ends.
+                    // fades in. The SET case below stores the same object again when it has
+                    // appeared.
                     komas[mv.finalx, mv.finaly] = target;
 
                     st = MoveMode.SET;
